@@ -1,0 +1,10 @@
+namespace AppContainer.OutputObjects
+{
+    /// <summary>
+    /// Error entry that exposes only an id; nothing shown ever sets it.
+    /// </summary>
+    internal class Error
+    {
+        public string Id { get; }
+    }
+}
