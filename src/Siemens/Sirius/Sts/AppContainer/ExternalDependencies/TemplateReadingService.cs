@@ -1,4 +1,3 @@
-using STS_3RW.Model.Loads;
 using STS_3RW.Presenter.Interface;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using Siemens.Sirius.Sts.AppContainer.API.Model.Interfaces;
-using Siemens.Sirius.Sts.AppContainer.API.Model.ProcessParameters;
 using Siemens.Sirius.Sts.AppContainer.CpdInterface.CpdAdapter;
 using Siemens.Sirius.Sts.AppContainer.CpdInterface.Notifications;
 using Siemens.Sirius.Sts.AppContainer.Middleware;
@@ -8,7 +7,6 @@ using Sts.Engine.VirtualUI;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using static Siemens.Sirius.Sts.AppContainer.API.Model.ProcessParameters.ApplicationParameters;
 
 namespace Siemens.Sirius.Sts.AppContainer.CpdInterface.ApplicationParameters
 {
