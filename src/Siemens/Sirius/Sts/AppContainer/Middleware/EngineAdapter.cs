@@ -1,6 +1,5 @@
 using AppContainer.API.OutputObjects;
 using Siemens.Sirius.Sts.AppContainer.API.Model;
-using Siemens.Sirius.Sts.AppContainer.Serializer.Enums;
 using Sts.Engine;
 using STS_3RW.Helpers;
 using STS_3RW.Presenter.Interface;
