@@ -4,6 +4,7 @@ using AppContainer.OutputObjects;
 using Siemens.Sirius.Sts.AppContainer.Middleware;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Siemens.Sirius.Sts.AppContainer.ConsoleInterface
 {
@@ -88,6 +89,24 @@ namespace Siemens.Sirius.Sts.AppContainer.ConsoleInterface
                 loadClassType = (global::Sts.Engine.ListInputElement)elements.Find(el => el.Id == "DataTab.Load.LoadClassTypeElement")
             };
         }
+        /// <summary>
+        /// One starter per soft starter that the engine found for the inputs sent so far.
+        /// </summary>
+        public List<SoftStarter> DoMockSimulation()
+        {
+            var elements = (List<global::Sts.Engine.InputElementBase>)engineAdapter.Elements;
+
+            var softStarters = (global::Sts.Engine.VirtualUI.CollectionElement<global::Sts.Engine.SoftStarterElement>)elements.Find(el => el.Id == "SelectionTab.SoftStarters");
+
+            return softStarters.Value.ConvertAll(starter => new SoftStarter(
+                starter.ArticleNumber.Value,
+                starter.MaxNumStartsPerHour.Value,
+                starter.OverloadClass.Value,
+                starter.RatedCurrent.Value,
+                starter.ThermalLoadPercentage.Value,
+                starter.RealStartingTime.Value.ToString(CultureInfo.InvariantCulture)));
+        }
+
         /// <summary>
         /// Maps a load type display value to its list key and sends a load-type load with torque at
         /// rated speed set to "100".
