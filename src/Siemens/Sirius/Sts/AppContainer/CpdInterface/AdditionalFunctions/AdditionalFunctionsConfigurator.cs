@@ -196,6 +196,7 @@ namespace Siemens.Sirius.Sts.AppContainer.CpdInterface.AdditionalFunctions
             SetIfChanged(AtexCertification, additionalFunctions.AtexCertification);
             SetIfChanged(AtexCertificationWithMotorOverloadProtection, additionalFunctions.AtexCertificationWithMotorOverloadProtection);
             SetIfChanged(AtexCertificationWithThermistorMotorProtection, additionalFunctions.AtexCertificationWithThermistorMotorProtection);
+            SetIfChanged(AtexCertificationWithCompleteMotorProtection, additionalFunctions.AtexCertificationWithCompleteMotorProtection);
         } 
 
         /// <summary>
