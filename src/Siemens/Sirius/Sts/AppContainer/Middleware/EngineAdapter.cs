@@ -102,9 +102,9 @@ namespace Siemens.Sirius.Sts.AppContainer.Middleware
 
         public void RegisterFunction(string name, Func<string, object> func)
         {
-            // Single results are wrapped in a one-element array, so callers always receive
-            // object[].
-            RegisterFunctionArrayResult(name, (t) => new object[] { func(t) });
+            // Single results are wrapped in a one-element array, so callers receive object[]; a
+            // null result stays null, so Invoke and InvokeMany see the failure.
+            RegisterFunctionArrayResult(name, (t) => func(t) is object result ? new object[] { result } : null);
         }
 
         public void RegisterUpdateFunction(InputElementBase element)
