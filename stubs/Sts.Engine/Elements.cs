@@ -101,8 +101,6 @@ namespace Sts.Engine
         /// </summary>
         public Func<double, int> CalculateAllowedDecimalDigits { get; internal set; }
 
-        internal double Number => double.Parse(Value, DoubleExtensions.Culture);
-
         public override void UpdateValue(string value)
         {
             if (string.IsNullOrWhiteSpace(value))

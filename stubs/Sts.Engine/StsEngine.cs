@@ -191,7 +191,8 @@ namespace Sts.Engine
 
         /// <summary>
         /// Every catalogue starter whose rated current covers the needed current; the selection
-        /// stays on its starter while that is still found, else moves to the first.
+        /// stays on its starter while that is still found, else moves to the first. A warning is
+        /// raised when the last starter drops out.
         /// </summary>
         private void FindStarters(double neededCurrent)
         {
@@ -214,7 +215,9 @@ namespace Sts.Engine
                     (int)Math.Round(100 * neededCurrent / entry.RatedCurrent), startingTime, entry.Family, entry.HasAdditionalFan, entry.IsInsideDelta));
             }
 
-            Get<CollectionElement<SoftStarterElement>>("SelectionTab.SoftStarters").Set(found);
+            var starters = Get<CollectionElement<SoftStarterElement>>("SelectionTab.SoftStarters");
+            var hadStarters = starters.Value.Count > 0;
+            starters.Set(found);
 
             var selectedId = Get<TextInputElement>("SelectionTab.SelectedStarterId");
             if (!found.Exists(starter => starter.IdElement.Value == selectedId.Value))
@@ -222,7 +225,7 @@ namespace Sts.Engine
                 selectedId.Set(found.Count > 0 ? found[0].IdElement.Value : string.Empty);
             }
 
-            if (found.Count == 0)
+            if (found.Count == 0 && hadStarters)
             {
                 notifications.Raise("Warning", "Warning_NoSoftStarterFound", null, neededCurrent);
             }
@@ -243,19 +246,19 @@ namespace Sts.Engine
         {
             var torqueAtRatedSpeed = NumberOf("DataTab.Load.TorqueAtRatedSpeedElement") / 100;
             var speedSteps = Enumerable.Range(0, 11).ToList();
-            SetChart("GraphTab.TorqueChart", "Load torque", speedSteps.Select(step => Point(step * 10, torqueAtRatedSpeed * step * step / 100)));
-            SetChart("GraphTab.CurrentChart", "Starting current", speedSteps.Select(step => Point(step * 10, step < 10 ? startingCurrent : 1)));
+            SetChart("GraphTab.TorqueChart", speedSteps.Select(step => Point(step * 10, torqueAtRatedSpeed * step * step / 100)));
+            SetChart("GraphTab.CurrentChart", speedSteps.Select(step => Point(step * 10, step < 10 ? startingCurrent : 1)));
 
             var cycleTime = 3600 / NumberOf("SelectionTab.NumOfStarts");
             var onTime = cycleTime * NumberOf("SelectionTab.OnPeriod") / 100;
-            SetChart("SelectionTab.SoftStartCycleChart", "Start cycle", new[] { Point(0, 1), Point(onTime, 1), Point(onTime, 0), Point(cycleTime, 0) });
+            SetChart("SelectionTab.SoftStartCycleChart", new[] { Point(0, 1), Point(onTime, 1), Point(onTime, 0), Point(cycleTime, 0) });
         }
 
         private static KeyValuePair<double, double> Point(double x, double y) => new KeyValuePair<double, double>(x, y);
 
-        private void SetChart(string id, string name, IEnumerable<KeyValuePair<double, double>> points)
+        private void SetChart(string id, IEnumerable<KeyValuePair<double, double>> points)
         {
-            Get<ChartElement>(id).Set(new List<ChartSeriesElement> { new ChartSeriesElement(name, points.ToList()) });
+            Get<ChartElement>(id).Set(new List<ChartSeriesElement> { new ChartSeriesElement(points.ToList()) });
         }
 
         private void SetNumber(string id, double value)

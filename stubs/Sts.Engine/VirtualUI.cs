@@ -34,13 +34,11 @@ namespace Sts.Engine.VirtualUI
     /// </summary>
     public class ChartSeriesElement
     {
-        internal ChartSeriesElement(string name, List<KeyValuePair<double, double>> points)
+        internal ChartSeriesElement(List<KeyValuePair<double, double>> points)
         {
-            Name = name;
             Points = points;
         }
 
-        public string Name { get; }
         public List<KeyValuePair<double, double>> Points { get; }
     }
 
