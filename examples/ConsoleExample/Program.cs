@@ -10,6 +10,11 @@ var form = JsonSerializer.Deserialize<CalculateFormDto>(Console.In.ReadToEnd());
 
 var container = new StsAppContainer();
 var consoleInterface = container.GetConsoleInterface();
+var notifications = new List<NotificationValue>();
+container.engineAdapter.EnginePropertyChanged += (sender, update) =>
+{
+    if (update.inputElement is NotificationElement element) notifications.Add(element.Value);
+};
 consoleInterface.DoCalculation(form);
 
 foreach (var starter in consoleInterface.DoMockSimulation())
@@ -18,8 +23,7 @@ foreach (var starter in consoleInterface.DoMockSimulation())
         $"{starter.ArticleNumber}  rated current {starter.RatedCurrent} A  thermal load {starter.ThermalLoadPercentage} %  real starting time {starter.RealStartingTime} s"));
 }
 
-foreach (var update in container.engineAdapter.EngineUpdates.Where(update => update.inputElement is NotificationElement))
+foreach (var notification in notifications)
 {
-    var notification = ((NotificationElement)update.inputElement).Value;
     Console.WriteLine($"{notification.Type} {notification.FieldId}: {notification.Text}");
 }
