@@ -35,6 +35,7 @@ namespace STS_3RW.Helpers
             { "DataTab.Motor.AutoSelectionViaRatedCurrent", ("Select by rated current", "Auswahl nach Bemessungsstrom") },
             { "DataTab.Motor.RatedPowerElement", ("Rated power", "Bemessungsleistung") },
             { "DataTab.Motor.RatedCurrentElement", ("Rated current", "Bemessungsstrom") },
+            { "DataTab.Motor.RatedTorqueElement", ("Rated torque", "Bemessungsmoment") },
             { "DataTab.Motor.NumberOfPolesElement", ("Number of poles", "Polzahl") },
             { "DataTab.Motor.UsedServiceFactorElement", ("Service factor", "Servicefaktor") },
             { "DataTab.Load.simulationBasedOnLoadClass", ("Simulate by load class", "Simulation nach Lastklasse") },

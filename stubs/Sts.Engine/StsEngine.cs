@@ -139,7 +139,7 @@ namespace Sts.Engine
 
         private void InputChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (resetting)
+            if (resetting || disposed)
             {
                 return;
             }
@@ -288,6 +288,7 @@ namespace Sts.Engine
             AddFlag("DataTab.Motor.AutoSelectionViaRatedCurrent");
             AddNumber("DataTab.Motor.RatedPowerElement", metric ? "11" : "15", 0.1, metric ? 1000 : 1340, metric ? "kW" : "hp", 2).CalculateAllowedDecimalDigits = DecimalDigitsFor;
             AddNumber("DataTab.Motor.RatedCurrentElement", "21", 0.1, 1500, "A", 2).CalculateAllowedDecimalDigits = DecimalDigitsFor;
+            AddNumber("DataTab.Motor.RatedTorqueElement", "72", 0.1, 10000, "Nm", 1);
             AddList("DataTab.Motor.NumberOfPolesElement", "4", false, "2", "4", "6", "8", "10", "12", "14");
             AddList("DataTab.Motor.UsedServiceFactorElement", "1", false, "1", "1.05", "1.1", "1.125", "1.15", "1.2", "1.25");
             AddText("DataTab.Motor.MotorLabelElement", 40);

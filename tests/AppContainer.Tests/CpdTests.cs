@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Siemens.Sirius.Sts.AppContainer.API.Model;
 using Siemens.Sirius.Sts.AppContainer.API.Model.Enums;
 using Siemens.Sirius.Sts.AppContainer.CpdInterface;
@@ -144,6 +145,7 @@ namespace AppContainer.Tests
             cpd.MotorSimulation.ActualRatedCurrent.PropertyChanged += (sender, e) => raised.Add(e.PropertyName);
 
             cpd.MotorSimulation.RatedPower.Value = "15";
+            cpd.MotorSimulation.RatedTorque.Value = "100";
             cpd.EnvironmentAndSupplySimulation.Voltage.Value = "690";
             cpd.LoadSimulation.IsSimulationBasedOnLoadClass.Value = true;
             cpd.LoadSimulation.LoadClassType.Value = "CLASS 30";
@@ -153,6 +155,7 @@ namespace AppContainer.Tests
             Assert.True(container.FlagOf("DataTab.Load.simulationBasedOnLoadClass"));
             Assert.Contains("Value", raised);
             Assert.Equal(container.ValueOf("SelectedMotor.RatedCurrentElement"), cpd.MotorSimulation.ActualRatedCurrent.Value);
+            Assert.Equal(("100", "98.45"), (container.ValueOf("DataTab.Motor.RatedTorqueElement"), cpd.MotorSimulation.ActualRatedTorque.Value));
         }
 
         [Fact]
@@ -228,7 +231,10 @@ namespace AppContainer.Tests
             Assert.Equal(starters[1].Id.Value, container.ValueOf("SelectionTab.SelectedStarterId"));
             Assert.Equal(starters[1].ArticleNumber.Value, selection.FinalArticleNumber.Value);
             Assert.True(selection.IsSelectedSoftStarterInsideDelta.Value);
-            Assert.Equal(new[] { "Collection", "SelectionId" }, raised.Distinct());
+            var bound = Assert.IsAssignableFrom<INotifyPropertyChanged>(starters[1].ArticleNumber);
+            bound.PropertyChanged += (sender, e) => raised.Add(e.PropertyName);
+            found[1].ArticleNumber.UpdateValue("SXH0640-1DA1");
+            Assert.Equal(new[] { "Collection", "SelectionId", "Value", "DisplayText", "NotificationMessage" }, raised.Distinct());
         }
     }
 }

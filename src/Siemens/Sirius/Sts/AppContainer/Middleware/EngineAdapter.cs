@@ -235,7 +235,7 @@ namespace Siemens.Sirius.Sts.AppContainer.Middleware
         {
             System.Console.WriteLine($"{Handle}: Cleanup...");
             ClearAllCallbacks();
-            Elements.ToList().Clear();
+            (Elements as List<InputElementBase>)?.Clear();
             EngineUpdates.Clear();
             // The engine is disposed last, after callbacks are cleared, so lookups made during
             // teardown find nothing.

@@ -46,9 +46,9 @@ namespace Siemens.Sirius.Sts.AppContainer.CpdInterface.CpdAdapter
             }
             set
             {
-                // Compared against the resolved display value, so picking the item already shown,
-                // including the fallback first item, sends nothing to the engine.
-                if (Value.Equals(value))
+                // Compared against the stored key, so picking the item already chosen sends nothing
+                // to the engine, while picking the fallback first item stores its key.
+                if (listInputElement.Value == GetKey(value))
                 {
                     return;
                 }

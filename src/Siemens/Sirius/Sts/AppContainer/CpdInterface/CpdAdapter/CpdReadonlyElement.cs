@@ -5,10 +5,9 @@ using Sts.Engine;
 namespace Siemens.Sirius.Sts.AppContainer.CpdInterface.CpdAdapter
 {
     /// <summary>
-    /// Read-only view of any engine input element plus the validation messages for its id. It
-    /// declares PropertyChanged without implementing INotifyPropertyChanged.
+    /// Read-only view of any engine input element plus the validation messages for its id.
     /// </summary>
-    public class CpdReadonlyElement<T>
+    public class CpdReadonlyElement<T> : INotifyPropertyChanged
     {
         private InputElement<T> inputElement;
         private readonly INotificationService notificationService;

@@ -74,7 +74,7 @@ namespace Siemens.Sirius.Sts.AppContainer.CpdInterface.Motor
                                                                     element.Id == "DataTab.Motor.RatedCurrentElement"),
                                                                     this.notificationService);
             this.RatedTorque = new CpdNumericInputElement((NumericInputElement)this.stsElements.Find(element =>
-                                                                    element.Id == "SelectedMotor.RatedTorqueElement"),
+                                                                    element.Id == "DataTab.Motor.RatedTorqueElement"),
                                                                     this.notificationService);
             // MotorMlfb is bound to the motor label element, not to an order-number element.
             // MotorLabel below is bound to the section header.
