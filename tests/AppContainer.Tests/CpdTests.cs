@@ -36,7 +36,7 @@ namespace AppContainer.Tests
                 AdditionalFunctions = new AdditionalFunctionsState
                 {
                     SlowSpeedMode = true, AtexCertificationWithThermistorMotorProtection = true, AtexCertificationWithCompleteMotorProtection = true,
-                    SafetyLevel = "SafetyLevel_High", StoppingMode = "StoppingMode_Soft", CommunicationModule = "Communication_Ethernet", HmiType = "Hmi_Touch", DisplayConnectionCable = "Cable_Long",
+                    SafetyLevel = "SafetyLevel_High", StoppingMode = "StoppingMode_Soft", StoppingTime = 30, CommunicationModule = "Communication_Ethernet", HmiType = "Hmi_Touch", DisplayConnectionCable = "Cable_Long",
                 },
             };
 
@@ -54,8 +54,8 @@ namespace AppContainer.Tests
             Assert.True(cpd.AdditionalFunctionsSimulation.AtexCertificationWithCompleteMotorProtection.Value);
             Assert.True(container.FlagOf("AdditionalFunctions.AtexCertificationWithThermistorMotorProtection"));
             Assert.True(container.FlagOf("AdditionalFunctions.CreepSpeedMode"));
-            Assert.Equal(("SafetyLevel_High", "StoppingMode_Soft", "Communication_Ethernet", "Hmi_Touch", "Cable_Long"), (container.ValueOf("AdditionalFunctions.SafetyLevel"),
-                container.ValueOf("AdditionalFunctions.StoppingMode"), container.ValueOf("AdditionalFunctions.CommunicationModules"),
+            Assert.Equal(("SafetyLevel_High", "StoppingMode_Soft", "30", "Communication_Ethernet", "Hmi_Touch", "Cable_Long"), (container.ValueOf("AdditionalFunctions.SafetyLevel"),
+                container.ValueOf("AdditionalFunctions.StoppingMode"), container.ValueOf("AdditionalFunctions.StoppingTime"), container.ValueOf("AdditionalFunctions.CommunicationModules"),
                 container.ValueOf("AdditionalFunctions.HMIType"), container.ValueOf("AdditionalFunctions.DisplayConnection")));
         }
 

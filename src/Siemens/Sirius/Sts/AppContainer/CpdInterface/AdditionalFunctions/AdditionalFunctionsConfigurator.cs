@@ -185,6 +185,7 @@ namespace Siemens.Sirius.Sts.AppContainer.CpdInterface.AdditionalFunctions
             // The same fallback applies here: an unmatched saved stopping mode becomes the first
             // item, or null when there are no items.
             StoppingMode.Value = StoppingMode.GetValue(additionalFunctions.StoppingMode) ?? StoppingMode.Items.FirstOrDefault();
+            StoppingTime.Value = additionalFunctions.StoppingTime.ToString(System.Globalization.CultureInfo.InvariantCulture);
             CommunicationModule.Value = CommunicationModule.GetValue(additionalFunctions.CommunicationModule) ?? CommunicationModule.Items.FirstOrDefault();
             SetIfChanged(WebServer, additionalFunctions.WebServer);
             SetIfChanged(OpcUaServer, additionalFunctions.OpcUaServer);
