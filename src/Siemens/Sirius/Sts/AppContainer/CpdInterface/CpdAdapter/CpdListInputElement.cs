@@ -46,13 +46,13 @@ namespace Siemens.Sirius.Sts.AppContainer.CpdInterface.CpdAdapter
             }
             set
             {
+                var key = GetKey(value);
                 // Compared against the stored key, so picking the item already chosen sends nothing
                 // to the engine, while picking the fallback first item stores its key.
-                if (listInputElement.Value == GetKey(value))
+                if (listInputElement.Value == key)
                 {
                     return;
                 }
-                var key = GetKey(value);
                 listInputElement.UpdateValue(key);
             }
         }
