@@ -193,10 +193,10 @@ namespace Siemens.Sirius.Sts.AppContainer.Middleware
             return false;
         }
 
-        public bool InvokeMany(List<global::AppContainer.API.InputObjects.UserAction> userActivty)
+        public bool InvokeMany(List<global::AppContainer.API.InputObjects.UserAction> userActivity)
         {
             // Stops at the first failure; earlier items stay applied and later ones are skipped.
-            foreach (var item in userActivty)
+            foreach (var item in userActivity)
             {
                 if (!Invoke(item.Action, item.Value))
                     return false;

@@ -27,12 +27,9 @@ namespace Siemens.Sirius.Sts.AppContainer.Middleware
         /// <summary>
         /// Replays a batch of user actions; the bool reports the overall outcome.
         /// </summary>
-        bool InvokeMany(List<UserAction> userActivty);
-        /// <summary>
-        /// Despite the parameter name, the second argument is the value passed to the action.
-        /// </summary>
-        bool Invoke(string actionId, string frequency);
-        object SearchAndInvokeFunction(string funtionId, string value);
+        bool InvokeMany(List<UserAction> userActivity);
+        bool Invoke(string actionId, string data);
+        object SearchAndInvokeFunction(string functionId, string value);
         bool SearchAndInvokeAction(string actionId, string value);
     }
 }

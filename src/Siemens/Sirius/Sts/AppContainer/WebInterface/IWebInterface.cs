@@ -22,6 +22,6 @@ namespace Siemens.Sirius.Sts.AppContainer.WebInterface
         /// Replaces the stored user activity with the given list.
         /// </summary>
         void UpdateUserActivity(
-            List<UserAction> userActivty);
+            List<UserAction> userActivity);
     }
 }

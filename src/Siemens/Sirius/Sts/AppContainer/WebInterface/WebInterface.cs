@@ -22,9 +22,9 @@ namespace Siemens.Sirius.Sts.AppContainer.WebInterface
             return engineAdapter.Elements;
         }
 
-        public void UpdateUserActivity(List<UserAction> userActivty)
+        public void UpdateUserActivity(List<UserAction> userActivity)
         {
-            engineAdapter.InvokeMany(userActivty);
+            engineAdapter.InvokeMany(userActivity);
         }
 
         public object InvokeFunction(UserAction userAction)
