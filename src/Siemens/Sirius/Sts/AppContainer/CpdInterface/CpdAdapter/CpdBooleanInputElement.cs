@@ -21,10 +21,10 @@ namespace Siemens.Sirius.Sts.AppContainer.CpdInterface.CpdAdapter
             this.booleanInputElement = booleanInputElement;
             // Any change on the engine element re-raises all four bound properties, whatever
             // property name the engine reported.
-            this.booleanInputElement.PropertyChanged += NumericInputElement_PropertyChanged;
+            this.booleanInputElement.PropertyChanged += BooleanInputElement_PropertyChanged;
         }
 
-        private void NumericInputElement_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        private void BooleanInputElement_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(Value)));
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(DisplayText)));
