@@ -17,18 +17,18 @@ namespace Siemens.Sirius.Sts.AppContainer.CpdInterface.AdditionalFunctions
     /// starting parameters in Cpd elements, and restores saved choices when a saved state is passed
     /// in.
     /// </summary>
-    public class AdditionalFunctionsConfigurator : IAdditionalFunctionsSimulation, INotifyPropertyChanged // ADDITIONAL FUNCTIONS
+    public class AdditionalFunctionsConfigurator : IAdditionalFunctionsSimulation, INotifyPropertyChanged
     {
         private List<InputElementBase> stsElements;
-        private TextInputElement openAdditionalFunctionsElement; // ADDITIONAL FUNCTIONS
-        private INotificationService notificationService; // ADDITIONAL FUNCTIONS
+        private TextInputElement openAdditionalFunctionsElement;
+        private INotificationService notificationService;
 
-        // NUMBERFIELDS
+        // Number fields
         public CpdNumericInputElement NumberOfStarts { get; private set; }
         public CpdNumericInputElement OnPeriod { get; private set; }
         public CpdChartElement SoftStartCycleChart { get; private set; }
 
-        // ADDITIONAL FUNCTIONS
+        // Additional functions
         public CpdBooleanInputElement SideBySideMounting { get; private set; }
         public CpdBooleanInputElement HorizontalMounting { get; private set; }
         public CpdBooleanInputElement TorqueControl { get; private set; }
@@ -64,7 +64,7 @@ namespace Siemens.Sirius.Sts.AppContainer.CpdInterface.AdditionalFunctions
         public CpdBooleanInputElement AtexCertificationWithCompleteMotorProtection { get; private set; }
 
         /// <summary>
-        /// Declared to satisfy INotifyPropertyChanged. The shown code never raises it, so property
+        /// Declared to satisfy INotifyPropertyChanged. Nothing here raises it, so property
         /// changes here notify no listener through this event.
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
@@ -72,20 +72,20 @@ namespace Siemens.Sirius.Sts.AppContainer.CpdInterface.AdditionalFunctions
         public AdditionalFunctionsConfigurator(
             IEngineAdapter engineAdapter,
             INotificationService notificationService,
-            IAdditionalFunctions additionalFunctions) // ADDITIONALFUNCTION
+            IAdditionalFunctions additionalFunctions)
         {
             this.notificationService = notificationService;
             // Elements must actually be a List<InputElementBase>; with "as", any other collection
             // type gives null here rather than a cast error.
             stsElements = engineAdapter.Elements as List<InputElementBase>; 
-            InstantiateMotorElements(additionalFunctions);
+            InstantiateAdditionalFunctionsElements(additionalFunctions);
         }
     
         /// <summary>
         /// Looks up each engine element by its string id and wraps it. The ids must match the
         /// engine's ids exactly, character for character. The property names are only the C# side.
         /// </summary>
-        private void InstantiateMotorElements(IAdditionalFunctions additionalFunctions) // ADDITIONAL FUNCTIONS
+        private void InstantiateAdditionalFunctionsElements(IAdditionalFunctions additionalFunctions)
         {
             // With no engine elements, every wrapper property stays null and no saved state is
             // restored, so callers must not assume the properties are set.
@@ -98,55 +98,55 @@ namespace Siemens.Sirius.Sts.AppContainer.CpdInterface.AdditionalFunctions
             OnPeriod = new CpdNumericInputElement((NumericInputElement) stsElements.Find((element) => element.Id == "SelectionTab.OnPeriod"), notificationService);
             SoftStartCycleChart = new CpdChartElement((ChartElement) stsElements.Find((element) => element.Id == "SelectionTab.SoftStartCycleChart"));
             
-            SideBySideMounting = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.SideBySideMounting")); // ADDITIONAL FUNCTIONS
-            HorizontalMounting = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.HorizontalMounting")); // ADDITIONAL FUNCTIONS
-            TorqueControl = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.TorqueControl")); // ADDITIONAL FUNCTIONS
-            BreakawayTorque = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.BreakawayTorque")); // ADDITIONAL FUNCTIONS
-            SoftTorque = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.SoftTorque")); // ADDITIONAL FUNCTIONS
-            MotorOverloadProtection = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.MotorOverloadProtection")); // ADDITIONAL FUNCTIONS
-            ThermistorMotorProtection = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.ThermistorMotorProtection")); // ADDITIONAL FUNCTIONS
-            DeviceOverloadProtection = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.DeviceOverloadProtection")); // ADDITIONAL FUNCTIONS
-            MotorHeating = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.MotorHeating")); // ADDITIONAL FUNCTIONS
+            SideBySideMounting = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.SideBySideMounting"));
+            HorizontalMounting = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.HorizontalMounting"));
+            TorqueControl = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.TorqueControl"));
+            BreakawayTorque = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.BreakawayTorque"));
+            SoftTorque = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.SoftTorque"));
+            MotorOverloadProtection = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.MotorOverloadProtection"));
+            ThermistorMotorProtection = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.ThermistorMotorProtection"));
+            DeviceOverloadProtection = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.DeviceOverloadProtection"));
+            MotorHeating = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.MotorHeating"));
             // This property is named SlowSpeedMode, but the engine id is "CreepSpeedMode".
             // Renaming either side alone breaks the lookup.
-            SlowSpeedMode = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.CreepSpeedMode")); // ADDITIONAL FUNCTIONS
-            Autoparameterization = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.Autoparameterization")); // ADDITIONAL FUNCTIONS
-            PumpCleaning = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.PumpCleaning")); // ADDITIONAL FUNCTIONS
-            AnalogOutput = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.AnalogOutput")); // ADDITIONAL FUNCTIONS
-            ConditionMonitoring = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.ConditionMonitoring")); // ADDITIONAL FUNCTIONS
+            SlowSpeedMode = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.CreepSpeedMode"));
+            Autoparameterization = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.Autoparameterization"));
+            PumpCleaning = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.PumpCleaning"));
+            AnalogOutput = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.AnalogOutput"));
+            ConditionMonitoring = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.ConditionMonitoring"));
             // The engine id here is "FullSpeedReverse", without the "Mode" suffix the property
             // has.
-            FullSpeedReverseMode = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.FullSpeedReverse")); // ADDITIONAL FUNCTIONS
-            ExternalBypassOperation = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.ExternalBypassOperation")); // ADDITIONAL FUNCTIONS
-            SafetyFunctionality = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.SafetyFunctionality")); // ADDITIONAL FUNCTIONS
-            SafetyLevel = new CpdListInputElement((ListInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.SafetyLevel")); // ADDITIONAL FUNCTIONS
-            AlternativeStoppingFunction = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.AlternativeStoppingFunction")); // ADDITIONAL FUNCTIONS
-            StoppingMode = new CpdListInputElement((ListInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.StoppingMode")); // ADDITIONAL FUNCTIONS
-            StoppingTime = new CpdNumericInputElement((NumericInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.StoppingTime"), notificationService); // ADDITIONAL FUNCTIONS
+            FullSpeedReverseMode = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.FullSpeedReverse"));
+            ExternalBypassOperation = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.ExternalBypassOperation"));
+            SafetyFunctionality = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.SafetyFunctionality"));
+            SafetyLevel = new CpdListInputElement((ListInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.SafetyLevel"));
+            AlternativeStoppingFunction = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.AlternativeStoppingFunction"));
+            StoppingMode = new CpdListInputElement((ListInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.StoppingMode"));
+            StoppingTime = new CpdNumericInputElement((NumericInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.StoppingTime"), notificationService);
             // The engine id is plural, "CommunicationModules", while the property is singular.
-            CommunicationModule = new CpdListInputElement((ListInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.CommunicationModules")); // ADDITIONAL FUNCTIONS
-            WebServer = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.WebServer")); // ADDITIONAL FUNCTIONS
-            OpcUaServer = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.OpcUaServer")); // ADDITIONAL FUNCTIONS
-            ExternalDisplay = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.ExternalDisplay")); // ADDITIONAL FUNCTIONS
-            IntegratedDisplay = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.IntegratedDisplay")); // ADDITIONAL FUNCTIONS
-            HmiType = new CpdListInputElement((ListInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.HMIType")); // ADDITIONAL FUNCTIONS
+            CommunicationModule = new CpdListInputElement((ListInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.CommunicationModules"));
+            WebServer = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.WebServer"));
+            OpcUaServer = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.OpcUaServer"));
+            ExternalDisplay = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.ExternalDisplay"));
+            IntegratedDisplay = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.IntegratedDisplay"));
+            HmiType = new CpdListInputElement((ListInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.HMIType"));
             // The engine id "DisplayConnection" differs from the property name
             // DisplayConnectionCable.
-            DisplayConnectionCable = new CpdListInputElement((ListInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.DisplayConnection")); // ADDITIONAL FUNCTIONS
-            Ip65DoorMountingKit = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.IP65DoorMountingKit")); // ADDITIONAL FUNCTIONS
+            DisplayConnectionCable = new CpdListInputElement((ListInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.DisplayConnection"));
+            Ip65DoorMountingKit = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.IP65DoorMountingKit"));
             // The engine id "AtexCertificate" differs from the property name AtexCertification.
-            AtexCertification = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.AtexCertificate")); // ADDITIONAL FUNCTIONS
-            AtexCertificationWithMotorOverloadProtection = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.AtexCertificationWithMotorOverloadProtection")); // ADDITIONAL FUNCTIONS
-            AtexCertificationWithThermistorMotorProtection = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.AtexCertificationWithThermistorMotorProtection")); // ADDITIONAL FUNCTIONS
-            AtexCertificationWithCompleteMotorProtection = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.AtexCertificationWithCompleteMotorProtection")); // ADDITIONAL FUNCTIONS
+            AtexCertification = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.AtexCertificate"));
+            AtexCertificationWithMotorOverloadProtection = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.AtexCertificationWithMotorOverloadProtection"));
+            AtexCertificationWithThermistorMotorProtection = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.AtexCertificationWithThermistorMotorProtection"));
+            AtexCertificationWithCompleteMotorProtection = new CpdBooleanInputElement((BooleanInputElement) stsElements.Find((element) => element.Id == "AdditionalFunctions.AtexCertificationWithCompleteMotorProtection"));
 
             // This element is kept raw rather than wrapped, because it is only read and written
             // through OpenAdditionalFunctionsClicked.
-            openAdditionalFunctionsElement = (TextInputElement) stsElements.Find((element) => element.Id == "SelectionTab.OpenAdditionalFunctions"); // ADDITIONAL FUNCTIONS
+            openAdditionalFunctionsElement = (TextInputElement) stsElements.Find((element) => element.Id == "SelectionTab.OpenAdditionalFunctions");
             
             // A null state means there is nothing saved, so the engine's own defaults stay in
             // place.
-            if (additionalFunctions != null) // ADDITIONAL FUNCTION
+            if (additionalFunctions != null)
             {
                 UpdateAdditionalFunctionsFromState(additionalFunctions);
             }    
@@ -156,11 +156,11 @@ namespace Siemens.Sirius.Sts.AppContainer.CpdInterface.AdditionalFunctions
         /// Copies a saved state onto the engine elements in declaration order. The text element is
         /// assigned before any feature value is written.
         /// </summary>
-        private void UpdateAdditionalFunctionsFromState(IAdditionalFunctions additionalFunctions) // ADDITIONAL FUNCTION
+        private void UpdateAdditionalFunctionsFromState(IAdditionalFunctions additionalFunctions)
         {
             // Clears the open-additional-functions text first, through UpdateValue on the engine
             // element.
-            OpenAdditionalFunctionsClicked = string.Empty; // ADDITIONAL FUNCTIONS
+            OpenAdditionalFunctionsClicked = string.Empty;
             SetIfChanged(SideBySideMounting, additionalFunctions.SideBySideMounting);
             SetIfChanged(HorizontalMounting, additionalFunctions.HorizontalMounting);
             SetIfChanged(TorqueControl, additionalFunctions.TorqueControl);
@@ -204,7 +204,7 @@ namespace Siemens.Sirius.Sts.AppContainer.CpdInterface.AdditionalFunctions
         /// Reads and writes go straight to the engine text element. The setter uses UpdateValue
         /// rather than assigning Value.
         /// </summary>
-        public string OpenAdditionalFunctionsClicked  // ADDITIONAL FUNCTIONS
+        public string OpenAdditionalFunctionsClicked
         {
             get => openAdditionalFunctionsElement.Value;
             set => openAdditionalFunctionsElement.UpdateValue(value);
@@ -213,7 +213,7 @@ namespace Siemens.Sirius.Sts.AppContainer.CpdInterface.AdditionalFunctions
         /// Writes a boolean only when it differs from the current value, so unchanged choices cause
         /// no assignment on the wrapper.
         /// </summary>
-        private void SetIfChanged(CpdBooleanInputElement property, bool value)  // ADDITIONAL FUNCTIONS
+        private void SetIfChanged(CpdBooleanInputElement property, bool value)
         {
             if (property.Value == value) return;
             property.Value = value;
