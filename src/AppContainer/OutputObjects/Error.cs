@@ -1,7 +1,7 @@
 namespace AppContainer.OutputObjects
 {
     /// <summary>
-    /// Error entry that exposes only an id; nothing shown ever sets it.
+    /// Error entry that exposes only an id; nothing ever sets it.
     /// </summary>
     internal class Error
     {
