@@ -13,10 +13,10 @@ namespace Siemens.Sirius.Sts.AppContainer.CpdInterface.Notifications
     /// </summary>
     public class NotificationTopic
     {
-        public NotificationTopic(string notificationId, string feildId)
+        public NotificationTopic(string notificationId, string fieldId)
         {
             NotificationId = notificationId;
-            FieldId = feildId;
+            FieldId = fieldId;
         }
 
         public string NotificationId { get; }
@@ -45,11 +45,11 @@ namespace Siemens.Sirius.Sts.AppContainer.CpdInterface.Notifications
         {
             // The list is copied first so handlers can subscribe during dispatch without breaking
             // the enumeration.
-            var result = handlers.Where(x => MatchNotification(x.Item1, cpdNotification.Value)).ToList();
+            var matchingHandlers = handlers.Where(x => MatchNotification(x.Item1, cpdNotification.Value)).ToList();
 
-            if (result.Count() > 0)
+            if (matchingHandlers.Count > 0)
             {
-                result.ToList().ForEach(handler => handler.Item2(cpdNotification.Value.Text));
+                matchingHandlers.ForEach(handler => handler.Item2(cpdNotification.Value.Text));
             }
             else
             {
@@ -61,15 +61,15 @@ namespace Siemens.Sirius.Sts.AppContainer.CpdInterface.Notifications
 
         private bool MatchNotification(NotificationTopic topic, NotificationValue value)
         {
-            var result1 = topic.NotificationId == value.NotificationId;
+            var notificationIdMatches = topic.NotificationId == value.NotificationId;
             // A topic or notification with a null or empty FieldId never matches, so field-less
             // notifications always go to the control.
-            var result2 = topic.FieldId != null &&
+            var fieldIdMatches = topic.FieldId != null &&
                 value.FieldId != null &&
                 value.FieldId != "" &&
                 topic.FieldId == value.FieldId;
 
-            return result1 && result2;
+            return notificationIdMatches && fieldIdMatches;
         }
 
         public void Subscribe(NotificationTopic notificationTopic, Action<string> action)
