@@ -157,7 +157,7 @@ namespace Siemens.Sirius.Sts.AppContainer.Middleware
                 var args = Environment.GetCommandLineArgs();
                 // True only when the process received at least one command-line argument; args[0]
                 // is the program itself.
-                return args.Length > 1 ? true : false;
+                return args.Length > 1;
             });
         }
 
