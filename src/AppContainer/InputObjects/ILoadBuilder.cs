@@ -12,7 +12,7 @@ namespace AppContainer.InputObjects
         /// set applies.
         /// </summary>
         Load BuildDefaultLoad(
-            bool simulationaBasedOnLoadClass, 
+            bool simulationBasedOnLoadClass, 
             string loadClass, 
             string estimatedStartingTime,
             string loadType,

@@ -6,10 +6,10 @@ namespace AppContainer.InputObjects
     /// </summary>
     public class LoadBuilder : ILoadBuilder
     {
-        public Load BuildDefaultLoad(bool simulationaBasedOnLoadClass, string loadClass, string estimatedStartingTime, string loadType, string percentageTorqueAtRatedSpeed)
+        public Load BuildDefaultLoad(bool simulationBasedOnLoadClass, string loadClass, string estimatedStartingTime, string loadType, string percentageTorqueAtRatedSpeed)
         {
 
-            if (simulationaBasedOnLoadClass)
+            if (simulationBasedOnLoadClass)
             {
                 return BuildLoadBasedOnLoadClass(loadClass, estimatedStartingTime);
             }
