@@ -119,11 +119,9 @@ namespace Siemens.Sirius.Sts.AppContainer.ConsoleInterface
 
             // Throws if no item's Value equals loadType, since Find then returns null before Key
             // is read.
-            var loadTypeValue = ((global::Sts.Engine.ListInputElement)elements.Find(el => el.Id == "DataTab.Load.LoadTypeElement")).Items.Find(l => l.Value == loadType).Key;
+            var loadTypeKey = ((global::Sts.Engine.ListInputElement)elements.Find(el => el.Id == "DataTab.Load.LoadTypeElement")).Items.Find(l => l.Value == loadType).Key;
 
-            var otherLoad = lb.BuildLoadBasedOnLoadType(loadTypeValue, "100");
-
-            appInterface.InputLoad(otherLoad);
+            appInterface.InputLoad(lb.BuildLoadBasedOnLoadType(loadTypeKey, "100"));
 
         }
     }
