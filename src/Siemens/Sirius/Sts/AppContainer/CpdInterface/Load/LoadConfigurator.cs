@@ -179,7 +179,7 @@ namespace Siemens.Sirius.Sts.AppContainer.CpdInterface.Load
                 // A missing starting method, or one matching no item, falls back to the first list
                 // item.
                 this.StartingMethod.Value =
-                    this.StartingMethod.GetValue(loadTypeInputs.StartingMethod?.ToString(System.Globalization.CultureInfo.InvariantCulture))
+                    this.StartingMethod.GetValue(loadTypeInputs.StartingMethod)
                     ?? this.StartingMethod.Items.FirstOrDefault();
                 this.StartingTime.Value = loadTypeInputs.StartingTimeForMoICalculation.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
